@@ -1,0 +1,37 @@
+namespace WebSockert
+{
+    class Function_SM2SignEx3: EumFunction
+    {
+        private string m_param1;
+        private string m_param2;
+
+        public Function_SM2SignEx3()
+
+        {
+            m_FunctionType = 27;
+            m_strFunctionName = "SM2SignEx3";
+
+        }
+
+        public override void Function(ref string strRes)
+        {
+            strRes = MainWindow.axHncaCtrl.SM2SignEx3(m_param1,m_param2);
+
+            if (strRes.Length != 0)
+            {
+                this.SetFunctionRes(true);
+            }
+            else
+            {
+                this.SetFunctionRes(false);
+            }
+        }
+
+        public override void SetParam(string strMsg)
+        { 
+            m_param1 = GetParamstrByKey("Param1",strMsg);
+            m_param2 = GetParamstrByKey("Param2", strMsg);
+
+        }
+    }
+}
