@@ -564,7 +564,7 @@ namespace WebSockert
         }
 
         // 根据Key求请求字符串中Key关联的数据
-        public static String GetParamstrByKey(string strKey,string strSoure)
+        public static String GetParamstrByKey(string strKey,string strSoure,string strNextKey = "")
         {
             string strRes = "";
             // 如果请求关键字符串为空，返回空字符串
@@ -598,6 +598,12 @@ namespace WebSockert
                 int iKeyValueIndexEnd;
                 // 查找关键字符串关联数据结束位置，以"]"表示截止
                 iKeyValueIndexEnd = strSoure.IndexOf(']', iKeyIndexStart);
+                // 给出下一个关键字（如"Param2["）时，以它前面的"]"表示截止，关联数据中可含"]"
+                int iNextKeyIndex = strNextKey.Length == 0 ? -1 : strSoure.IndexOf("]" + strNextKey, iKeyIndexStart);
+                if (iNextKeyIndex != -1)
+                {
+                    iKeyValueIndexEnd = iNextKeyIndex;
+                }
                 if (iKeyValueIndexEnd == -1)
                 {
                     return strRes;
@@ -1355,7 +1361,7 @@ namespace WebSockert
     {
         public Function_GetUselist()
         {
-            m_FunctionType = 32;
+            m_FunctionType = 99;
             m_strFunctionName = "GetUselist";
         }
 

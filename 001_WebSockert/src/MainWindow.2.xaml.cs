@@ -25,7 +25,7 @@ namespace WebSockert
     public partial class MainWindow : Window
     {
         System.Windows.Forms.NotifyIcon MyNotifyIcon;
-        public static AxHncaCtrl axHncaCtrl = new AxHncaCtrl();
+        public static AxBritetorCtrl axHncaCtrl = new AxBritetorCtrl();
 
         //device interface event info. http://msdn.microsoft.com/library/en-us/devio/base/dbt_devicearrival.asp
         //declare consts
@@ -473,13 +473,28 @@ namespace WebSockert
             InitializeComponent();
             Loaded +=MainWindow_Loaded;
             Closed += MainWindow_Closed;
+            SourceInitialized += MainWindow_SourceInitialized;
+        }
+
+        // 窗口句柄建立后挂接WndProc，并注册USB设备接口（GUID_DEVINTERFACE_USB_DEVICE）的插拔通知
+        private void MainWindow_SourceInitialized(object sender, EventArgs e)
+        {
+            System.Windows.Interop.HwndSource source = System.Windows.Interop.HwndSource.FromHwnd(new System.Windows.Interop.WindowInteropHelper(this).Handle);
+            source.AddHook(WndProc);
+            DEV_BROADCAST_DEVICEINTERFACE filter = new DEV_BROADCAST_DEVICEINTERFACE();
+            filter.dbcc_size = (uint)Marshal.SizeOf(filter);
+            filter.dbcc_devicetype = DBT_DEVTYP_DEVICEINTERFACE;
+            filter.dbcc_classguid = new Guid("A5DCBF10-6530-11D2-901F-00C04FB951ED");
+            IntPtr buffer = Marshal.AllocHGlobal((int)filter.dbcc_size);
+            Marshal.StructureToPtr(filter, buffer, false);
+            RegisterDeviceNotification(source.Handle, buffer, DEVICE_NOTIFY_WINDOW_HANDLE);
         }
 
         public void Start()
         {
             try
             {
-                axHncaCtrl = new AxHncaCtrl();
+                axHncaCtrl = new AxBritetorCtrl();
                 windowsformhost.Child = axHncaCtrl;
 
                 Setup(new WebSocketServer(), c =>

@@ -388,6 +388,591 @@ namespace AxSelreRa
 			int retVal = ocx.GetErrorCode();
 			return retVal;
 		}
+		public virtual int CheckCA()
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("CheckCA", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.CheckCA();
+			return retVal;
+		}
+		public virtual int CheckFile(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("CheckFile", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.CheckFile(strParam1);
+			return retVal;
+		}
+		public virtual int CheckPfxCertInIE(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("CheckPfxCertInIE", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.CheckPfxCertInIE(strParam1);
+			return retVal;
+		}
+		public virtual int CheckUkey(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("CheckUkey", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.CheckUkey(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String CreateSignedEnvelop(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("CreateSignedEnvelop", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.CreateSignedEnvelop(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual String CreateSignedEnvelopEx(String strParam1, String strParam2, String strParam3, String strParam4)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("CreateSignedEnvelopEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.CreateSignedEnvelopEx(strParam1, strParam2, strParam3, strParam4);
+			return retVal;
+		}
+		public virtual String DESCbcDecrypt(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("DESCbcDecrypt", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.DESCbcDecrypt(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String DESCbcEncrypt(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("DESCbcEncrypt", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.DESCbcEncrypt(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String GenRandomEx(int nParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GenRandomEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GenRandomEx(nParam1);
+			return retVal;
+		}
+		public virtual String GetGMSealPicBase64FromDev(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GetGMSealPicBase64FromDev", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GetGMSealPicBase64FromDev(strParam1);
+			return retVal;
+		}
+		public virtual String GetGMSealPicFromDev(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GetGMSealPicFromDev", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GetGMSealPicFromDev(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual String GetHash(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GetHash", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GetHash(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String GetMD5Base64(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GetMD5Base64", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GetMD5Base64(strParam1);
+			return retVal;
+		}
+		public virtual String GetSeal(String strParam1, int nParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GetSeal", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GetSeal(strParam1, nParam2);
+			return retVal;
+		}
+		public virtual String GetSealForSM2(String strParam1, int nParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GetSealForSM2", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GetSealForSM2(strParam1, nParam2);
+			return retVal;
+		}
+		public virtual String GetUselist()
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GetUselist", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GetUselist();
+			return retVal;
+		}
+		public virtual String GMSM2CreateSignedEnvelop(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2CreateSignedEnvelop", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2CreateSignedEnvelop(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual String GMSM2CreateSignedEnvelopEx(String strParam1, String strParam2, String strParam3, String strParam4)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2CreateSignedEnvelopEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2CreateSignedEnvelopEx(strParam1, strParam2, strParam3, strParam4);
+			return retVal;
+		}
+		public virtual String GMSM2DecryptEnvelop(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2DecryptEnvelop", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2DecryptEnvelop(strParam1);
+			return retVal;
+		}
+		public virtual int GMSM2DecryptEnvelopEx(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2DecryptEnvelopEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.GMSM2DecryptEnvelopEx(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String GMSM2EncryptEnvelop(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2EncryptEnvelop", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2EncryptEnvelop(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String GMSM2EncryptEnvelopEx(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2EncryptEnvelopEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2EncryptEnvelopEx(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual String GMSM2Sign(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2Sign", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2Sign(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String GMSM2SignEx(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2SignEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2SignEx(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual String GMSM2Signhash(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2Signhash", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2Signhash(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual int GMSM2VerifySign(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2VerifySign", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.GMSM2VerifySign(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual String GMSM2VerifySignedEnvelop(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2VerifySignedEnvelop", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.GMSM2VerifySignedEnvelop(strParam1);
+			return retVal;
+		}
+		public virtual int GMSM2VerifySignedEnvelopEx(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2VerifySignedEnvelopEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.GMSM2VerifySignedEnvelopEx(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual int GMSM2VerifySignEx(String strParam1, String strParam2, String strParam3, String strParam4)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("GMSM2VerifySignEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.GMSM2VerifySignEx(strParam1, strParam2, strParam3, strParam4);
+			return retVal;
+		}
+		public virtual int MakeSeal(String strParam1, String strParam2, int nParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("MakeSeal", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.MakeSeal(strParam1, strParam2, nParam3);
+			return retVal;
+		}
+		public virtual int PfxCertDownLoad(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("PfxCertDownLoad", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.PfxCertDownLoad(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String PubCertToPubKey(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("PubCertToPubKey", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.PubCertToPubKey(strParam1);
+			return retVal;
+		}
+		public virtual String RSADecrypt(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("RSADecrypt", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.RSADecrypt(strParam1);
+			return retVal;
+		}
+		public virtual String RSAEncrypt(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("RSAEncrypt", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.RSAEncrypt(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SignSeal(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SignSeal", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SignSeal(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SignSealForSM2(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SignSealForSM2", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SignSealForSM2(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SM2AttachSign(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2AttachSign", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2AttachSign(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SM2AttachSignEx(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2AttachSignEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2AttachSignEx(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual String SM2Decrypt(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2Decrypt", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2Decrypt(strParam1);
+			return retVal;
+		}
+		public virtual String SM2DecryptEnvelopEx2(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2DecryptEnvelopEx2", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2DecryptEnvelopEx2(strParam1);
+			return retVal;
+		}
+		public virtual int SM2DecryptEnvelopEx3(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2DecryptEnvelopEx3", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2DecryptEnvelopEx3(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual int SM2DecryptFinal()
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2DecryptFinal", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2DecryptFinal();
+			return retVal;
+		}
+		public virtual int SM2DecryptInit()
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2DecryptInit", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2DecryptInit();
+			return retVal;
+		}
+		public virtual String SM2DetachSign(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2DetachSign", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2DetachSign(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SM2DetachSignEx(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2DetachSignEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2DetachSignEx(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual String SM2Encrypt(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2Encrypt", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2Encrypt(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SM2EncryptEnvelopEx2(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2EncryptEnvelopEx2", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2EncryptEnvelopEx2(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SM2EncryptEnvelopEx3(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2EncryptEnvelopEx3", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2EncryptEnvelopEx3(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual int SM2EncryptFinal()
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2EncryptFinal", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2EncryptFinal();
+			return retVal;
+		}
+		public virtual int SM2EncryptInit()
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2EncryptInit", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2EncryptInit();
+			return retVal;
+		}
+		public virtual String SM2SignEx2(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2SignEx2", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2SignEx2(strParam1);
+			return retVal;
+		}
+		public virtual String SM2SignEx3(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2SignEx3", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2SignEx3(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SM2SignExForPIN(String strParam1, String strParam2, String strParam3, String strParam4)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2SignExForPIN", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2SignExForPIN(strParam1, strParam2, strParam3, strParam4);
+			return retVal;
+		}
+		public virtual int SM2SignFinal()
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2SignFinal", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2SignFinal();
+			return retVal;
+		}
+		public virtual String SM2SignForLoginIn(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2SignForLoginIn", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2SignForLoginIn(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String SM2SignForPIN(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2SignForPIN", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.SM2SignForPIN(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual int SM2SignInit(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2SignInit", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2SignInit(strParam1);
+			return retVal;
+		}
+		public virtual int SM2VerifyAttachedSignEx(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2VerifyAttachedSignEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2VerifyAttachedSignEx(strParam1);
+			return retVal;
+		}
+		public virtual int SM2VerifyAttachSign(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2VerifyAttachSign", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2VerifyAttachSign(strParam1);
+			return retVal;
+		}
+		public virtual int SM2VerifyDetachedSignEx(String strParam1, String strParam2, String strParam3)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2VerifyDetachedSignEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2VerifyDetachedSignEx(strParam1, strParam2, strParam3);
+			return retVal;
+		}
+		public virtual int SM2VerifyDetachSign(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("SM2VerifyDetachSign", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.SM2VerifyDetachSign(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual int VerifySeal(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("VerifySeal", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.VerifySeal(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual int VerifySealForSM2(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("VerifySealForSM2", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.VerifySealForSM2(strParam1, strParam2);
+			return retVal;
+		}
+		public virtual String VerifySignedEnvelop(String strParam1)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("VerifySignedEnvelop", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			String retVal = ocx.VerifySignedEnvelop(strParam1);
+			return retVal;
+		}
+		public virtual int VerifySignedEnvelopEx(String strParam1, String strParam2)
+		{
+			if (ocx == null)
+				throw new 
+					System.Windows.Forms.AxHost.InvalidActiveXStateException("VerifySignedEnvelopEx", 
+					System.Windows.Forms.AxHost.ActiveXInvokeKind.MethodInvoke);
+			int retVal = ocx.VerifySignedEnvelopEx(strParam1, strParam2);
+			return retVal;
+		}
 		/// <summary>
 		/// AxHost calls this after the control exists so the multicaster can subscribe to the
 		/// control's _DBritetorCtrlEvents connection point. Any exception is ignored, so the
