@@ -675,6 +675,14 @@ namespace frmHCT {
 
 
         private void StartNotify() {
+            //获取初始化设置,当前计算机上安装的HNCA类型及消息提示设置
+            HNCAprojectname = GetConfigValue(strConfigAddr, "HNCAprojectname");
+            notifyurl = GetConfigValue(strConfigAddr, "HNCAnotifyUrl");
+            if (GetConfigValue(strConfigAddr, "IsStartGetHNCAnotify") == "Checked" && notifyurl.Length > 0) {
+                timer_forNotiry.Interval = 1000;
+                timer_forNotiry.Enabled = true;
+            }
+            timer_forUpdateNotice.Enabled = true;
         }
 
         /// <summary>
