@@ -230,6 +230,8 @@ namespace frmHCT {
             if (key == null || key.Seal.Length == 0) {
                 return "";
             }
+            // the caller joins dirPath with '\\'; the returned path goes to GDI+, which needs the system's separator
+            dirPath = dirPath.Replace('\\', Path.DirectorySeparatorChar);
             Directory.CreateDirectory(dirPath);
             string path = Path.Combine(dirPath, fileName + ".bmp");
             File.WriteAllBytes(path, Convert.FromBase64String(key.Seal));

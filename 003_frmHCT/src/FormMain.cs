@@ -810,6 +810,8 @@ namespace frmHCT {
                 // 龙脉得到内置印章方法
                 if (co.getSealBmpFromDevAndBMPFileName(strDevName, "111111", strPicName) == 0) {
                     strPicName = Directory.GetCurrentDirectory() + "\\BRITETOR_BMP_TEMP\\" + strPicName + ".bmp";
+                    // GDI+读取文件时路径分隔符须与系统一致
+                    strPicName = strPicName.Replace('\\', Path.DirectorySeparatorChar);
 
                     Image image = new Bitmap(strPicName);
                     if (image != null) {
