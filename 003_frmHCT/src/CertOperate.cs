@@ -310,7 +310,7 @@ namespace frmHCT {
         }
 
         public void OpenViewCert(string certBase64) {
-            X509Certificate2UI.DisplayCertificate(ToCert(certBase64));
+            MessageBox.Show(ToCert(certBase64).ToString(true));
         }
 
         public void freeDLL() {

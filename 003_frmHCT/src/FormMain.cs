@@ -682,6 +682,9 @@ namespace frmHCT {
                 timer_forNotiry.Interval = 1000;
                 timer_forNotiry.Enabled = true;
             }
+            else {
+                timer_forNotiry.Enabled = false;
+            }
             timer_forUpdateNotice.Enabled = true;
         }
 

@@ -95,6 +95,37 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void SavedNoticeSettingSwitchesTheNoticeTimerOnAndOff()
+        {
+            string dir = Hct.TempDir();
+            string config = Path.Combine(dir, "conf.config");
+            File.Copy(Path.Combine(Hct.Dir, "conf.config"), config);
+            try
+            {
+                using (FormMain form = new FormMain())
+                using (frmUpdateSetup setup = new frmUpdateSetup())
+                {
+                    Hct.Set(form, "strConfigAddr", config);
+                    Hct.Set(setup, "strConfigAddr", config);
+                    System.Windows.Forms.Timer timer = Hct.Get<System.Windows.Forms.Timer>(form, "timer_forNotiry");
+                    foreach (bool on in new[] { true, false })
+                    {
+                        // the settings dialog saves, then FormMain applies the settings
+                        Hct.Get<CheckBox>(setup, "chkNotify").Checked = on;
+                        Hct.Call(setup, "btnSave_Click", setup, EventArgs.Empty);
+                        Hct.Call(form, "StartNotify");
+                        Assert.Equal(on, timer.Enabled);
+                    }
+                    Hct.Get<System.Windows.Forms.Timer>(form, "timer_forUpdateNotice").Stop();
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void AnnouncementListIsWrittenIntoRightHtml()
         {
             string title15 = "数字证书年度更新工作的有关通知"; // 15 characters: kept whole
