@@ -136,6 +136,10 @@ namespace SuperWebSocket
 
         public void Stop()
         {
+            if (listener == null || !listener.IsStarted)
+            {
+                return;
+            }
             listener.StopAsync().Wait();
             foreach (WebSocketSession session in sessions.Values)
             {
