@@ -1,6 +1,6 @@
 /*
- * Checks a seal through the control's VerifySealForSM2 call with two request values; the outcome
- * is carried by the success flag alone.
+ * Checks a seal through the control's VerifySealForSM2 call with two request values and reports
+ * its numeric status.
  */
 namespace WebSockert
 {
@@ -18,8 +18,7 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            // The call returns int here, which is widened to long for the zero test. strRes is
-            // never assigned, so it keeps whatever the caller passed in.
+            // The call returns int here, which is widened to long for the zero test.
             int num = MainWindow.axHncaCtrl.VerifySealForSM2(m_param1, m_param2);
             if (num == 0L)
             {
@@ -29,6 +28,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
+            strRes = num.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -159,6 +159,8 @@ namespace WebSockert
                     bmpSealTrans.MakeTransparent(Color.White);
                     Stream outTransSeaStram = new MemoryStream();
                     bmpSealTrans.Save(outTransSeaStram, System.Drawing.Imaging.ImageFormat.Png);
+                    bmpSealTrans.Dispose();
+                    colorBmp.Dispose();
                     byte[] outTransSeaStramBytes = new byte[outTransSeaStram.Length];
                     outTransSeaStram.Seek(0, SeekOrigin.Begin);
                     outTransSeaStram.Read(outTransSeaStramBytes, 0, outTransSeaStramBytes.Length);
@@ -500,7 +502,7 @@ namespace WebSockert
                 Setup(new WebSocketServer(), c =>
                 {
                     c.Port = 9651;
-                    c.Ip = "Any";
+                    c.Ip = "127.0.0.1";
                     c.MaxConnectionNumber = 100;
                     c.MaxRequestLength = 100000;
                     c.Name = "SuperWebSocket Server";
@@ -525,7 +527,7 @@ namespace WebSockert
                 SetupUSBIO(new WebSocketServer(), c =>
                  {
                      c.Port = 9661;
-                     c.Ip = "Any";
+                     c.Ip = "127.0.0.1";
                      c.MaxConnectionNumber = 100;
                      c.MaxRequestLength = 100000;
                      c.Name = "SuperWebSocket Server";
@@ -539,7 +541,7 @@ namespace WebSockert
                 SetupGX(new WebSocketServer(), c =>
                 {
                     c.Port = 2012;
-                    c.Ip = "Any";
+                    c.Ip = "127.0.0.1";
                     c.MaxConnectionNumber = 100;
                     c.MaxRequestLength = 100000;
                     c.Name = "SuperWebSocket Server";
@@ -555,7 +557,7 @@ namespace WebSockert
             }
             catch (Exception ex)
             {
-                WebSocketServer.Logger.Error(ex.Message);
+                WebSocketServer?.Logger.Error(ex.Message);
             }
         }
 
@@ -620,6 +622,7 @@ namespace WebSockert
                     }
                 }
 
+                mutex.WaitOne();
                 if (certInfoWebSocketList.Count > 0)
                 {
                     int i = 0;
@@ -639,6 +642,7 @@ namespace WebSockert
                     }
 
                 }
+                mutex.ReleaseMutex();
             }
         }
 
@@ -815,14 +819,14 @@ namespace WebSockert
                 strRes = "FunctionRes[-1]";
             }
             long ProcessNum = 0;
-            ProcessNum = long.Parse(ProcessNumStr);
+            long.TryParse(ProcessNumStr, out ProcessNum);
             if (ProcessNum <= 0)
             {
                 strRes = "FunctionRes[-1]";
             }
 
             int nKey = 1;//起始函数流程
-            while (true)
+            while (nKey <= ProcessNum)
             {
                 //获取当前数据函数流程节点
                 string ProcessStepStr = "ProcessEntity-" + nKey;
@@ -890,7 +894,7 @@ namespace WebSockert
                     break;
                 }
                 TempIndex = TempIndex + strKey.Length;
-                if (strSoure[TempIndex] == '{')
+                if (TempIndex < strSoure.Length && strSoure[TempIndex] == '{')
                     break;
                 else
                     continue;
@@ -944,6 +948,7 @@ namespace WebSockert
         {
             string strResErr = "Ok";
             string CertSealbase64Pic = "";
+            mutex.WaitOne();
             if (CertSNAndSealMap.Count > 0)
             {
                 if (CertSNAndSealMap.ContainsKey(CertSN))
@@ -960,6 +965,7 @@ namespace WebSockert
                     CertBase64 = CertSNAndCertBase64Map[CertSN];
                 }
             }
+            mutex.ReleaseMutex();
             //返回编码后印章图片
             JObject jobResSia = new JObject();
             jobResSia["CertSeal"] = CertSealbase64Pic;
@@ -1255,7 +1261,7 @@ namespace WebSockert
                         {
                             strResErr = "Ok";
                         }
-                        else if (ret == -1)
+                        else if (ret > 0)
                         {
                             strResErr = "Pin码错误，剩余校验次数" + ret;
                         }
@@ -1353,7 +1359,7 @@ namespace WebSockert
                         {
                             strResErr = "Ok";
                         }
-                        else if (ret == -1)
+                        else if (ret > 0)
                         {
                             strResErr = "Pin码错误，剩余校验次数"+ ret;
                         }
@@ -1500,7 +1506,12 @@ namespace WebSockert
             if (session.Path == "/CertInfo")
             {
                 //发送证书信息
-                certInfoWebSocketList.Add(session);
+                mutex.WaitOne();
+                if (!certInfoWebSocketList.Contains(session))
+                {
+                    certInfoWebSocketList.Add(session);
+                }
+                mutex.ReleaseMutex();
                 GX_CertInfo(session);
 
             }

@@ -162,7 +162,7 @@ namespace WebSockert
         {
             if (msg == WM_DEVICECHANGE)
             {
-                int Chnum = 1;//插入
+                int Chnum = wParam.ToInt32() == DBT_DEVICEREMOVECOMPLETE ? 2 : 1;//插入1，拔出2
                 var list = WebSocketServerusbIO.GetAllSessions();
                 if (list.Count() > 0)
                 {
@@ -298,7 +298,7 @@ namespace WebSockert
                     c =>
                     {
                         c.Port = 9651;
-                        c.Ip = "Any";
+                        c.Ip = "127.0.0.1";
                         c.MaxConnectionNumber = 100;
                         c.MaxRequestLength = 10000000;
                         c.Name = "SuperWebSocket Server";
@@ -315,7 +315,7 @@ namespace WebSockert
             }
             catch (Exception ex)
             {
-                WebSocketServer.Logger.Error(ex.Message);
+                WebSocketServer?.Logger.Error(ex.Message);
             }
         }
         public void Stop()
@@ -627,7 +627,10 @@ namespace WebSockert
             if (session.Path == "/CertInfo")
             {
                 //处于监视的列表中 途中添加加移除处理
-                certInfoWebSocketList.Add(session);//不仅要添加还要监听微端口状态，移除断开的 session
+                if (!certInfoWebSocketList.Contains(session))
+                {
+                    certInfoWebSocketList.Add(session);//不仅要添加还要监听微端口状态，移除断开的 session
+                }
                 GX_CertInfo(session);
             }
             else if (session.Path == "/SealAndCertBase64")
@@ -770,13 +773,13 @@ namespace WebSockert
                 outstr = "FunctionRes[-1]";
             }
             long process_count = 0;
-            process_count = long.Parse(strParam);
+            long.TryParse(strParam, out process_count);
             if (process_count <= 0)
             {
                 outstr = "FunctionRes[-1]";
             }
             int index = 1;
-            while (index > 0 || index <= process_count)
+            while (index > 0 && index <= process_count)
             {
                 string keyword = "ProcessEntity-" + index;
                 strParam = GetParamEntityStr(keyword, strMsg);
@@ -850,7 +853,7 @@ namespace WebSockert
                 }
                 startpos += strKey.Length;
             }
-            while (strSoure[startpos] != '{' && startpos != -1);
+            while (startpos < strSoure.Length && strSoure[startpos] != '{' && startpos != -1);
             if (startpos != -1)
             {
                 int endpos = strSoure.IndexOf('}', startpos);

@@ -55,6 +55,7 @@ namespace frmHCT
             RegistryKey root = Registry.ClassesRoot;
             RegistryKey key = root.OpenSubKey(keyname);
             if (key != null) result = true;
+            key?.Close();
             return result;
         }
 
@@ -118,6 +119,7 @@ namespace frmHCT
                     bResult = true;
                 }
                 // Only SecurityException is caught, so other registry errors reach the caller.
+                key?.Close();
                 root.Close();
                 return bResult;
             }
@@ -168,6 +170,7 @@ namespace frmHCT
                     // strIp.
                     bResult = true;
                 }
+                key?.Close();
                 root.Close();
                 return bResult;
             }
@@ -186,12 +189,13 @@ namespace frmHCT
             {
                 RegistryKey root = Registry.CurrentUser;
                 // strkey is the name of an action value under zone 2. The method compares that
-                // value with a target and writes the target when isRepair is set.
+                // value with a target and writes the target when isRepair is set, so the key is
+                // opened writable then. A missing value counts as -1, which matches no target.
                 string vpath1 = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2";
-                RegistryKey key = root.OpenSubKey(vpath1);
+                RegistryKey key = root.OpenSubKey(vpath1, isRepair);
                 if (key == null)
                     return false;
-                int RegValue = (int)key.GetValue(strkey);
+                int RegValue = (int)key.GetValue(strkey, -1);
                 // The target is 0 for every action except 120B, whose target is 3; e.g. "1201"
                 // passes only when it holds 0, while "120B" passes only when it holds 3.
                 int ActValue = 0;
@@ -236,10 +240,12 @@ namespace frmHCT
                 {
                     if (str == strCSPname)
                     {
+                        key2.Close();
                         localMachine.Close();
                         return true;
                     }
                 }
+                key2.Close();
                 localMachine.Close();
                 return false;
             }
@@ -283,6 +289,7 @@ namespace frmHCT
 
             }
 
+            key2?.Close();
             localMachine.Close();
             return bresult;
         }
@@ -321,8 +328,8 @@ namespace frmHCT
                             // vpath1 is extended only after the values are set, so AllowedDomains
                             // and AllowedDomains\* are created below the iexplore key.
                             vpath1 = vpath1 + "\\AllowedDomains";
-                            root.CreateSubKey(vpath1);
-                            root.CreateSubKey(vpath1 + "\\*");
+                            root.CreateSubKey(vpath1).Close();
+                            root.CreateSubKey(vpath1 + "\\*").Close();
                             bResult = true;
                         }
 
@@ -332,6 +339,7 @@ namespace frmHCT
                 {
                     bResult = true;
                 }
+                key?.Close();
                 root.Close();
                 return bResult;
             }
@@ -359,8 +367,8 @@ namespace frmHCT
             {
                 // 注册OCX控件 
                 Process p = Process.Start("regsvr32", cStrFile + " /s");
-                // Start does not wait for the process. Success is reported only if regsvr32 has
-                // already exited with code 0 by the time of this check.
+                // Success is reported when regsvr32 exits with code 0.
+                p?.WaitForExit();
                 if ((p != null) && (p.HasExited) && (p.ExitCode == 0))
                 {
                     blnResult = true;
@@ -386,6 +394,7 @@ namespace frmHCT
             {
                 //注销OCX控件
                 Process p = System.Diagnostics.Process.Start("regsvr32", cStrFile + " /s " + "/u");
+                p?.WaitForExit();
                 if ((p != null) && (p.HasExited) && (p.ExitCode == 0))
                 {
                     blnResult = true;
@@ -410,7 +419,9 @@ namespace frmHCT
             // caller is blocked for that second.
             cpuCounter.NextValue();
             System.Threading.Thread.Sleep(1000);
-            return cpuCounter.NextValue();
+            float load = cpuCounter.NextValue();
+            cpuCounter.Dispose();
+            return load;
         }
         /// <summary>
         /// 获得当前操作系统
@@ -442,7 +453,7 @@ namespace frmHCT
             }
             else if (vs.Major == 6 && vs.Minor == 2)
             {
-                return "Win 10";
+                return "Win 8";
             }
             else if (vs.Major == 6 && vs.Minor == 3)
             {
@@ -468,10 +479,10 @@ namespace frmHCT
                 RegistryKey key = Registry.LocalMachine;
                 key = key.OpenSubKey("SOFTWARE\\Microsoft\\Internet Explorer");
 
-                // svcVersion is preferred, and Version is read only when svcVersion is an empty
-                // string. Any exception leaves the result as the empty string.
+                // svcVersion is preferred, and Version is read when svcVersion is absent or an
+                // empty string. Any exception leaves the result as the empty string.
                 ieversion = (string)key.GetValue("svcVersion");
-                if (ieversion.Length <= 0)
+                if (string.IsNullOrEmpty(ieversion))
                     ieversion = (string)key.GetValue("Version");
 
             }

@@ -76,13 +76,17 @@ namespace frmHCT
                 // Both XPath steps start with //, so once an appSettings element exists the add
                 // search runs over the whole document. appKey is placed inside double quotes in
                 // the query.
-                xmlElement = (XmlElement)xmlDoc.SelectSingleNode("//appSettings").SelectSingleNode("//add[@key=\"" + appKey + "\"]");
+                xmlElement = (XmlElement)xmlDoc.SelectSingleNode("//appSettings")?.SelectSingleNode("//add[@key=\"" + appKey + "\"]");
             }
             catch (XmlException e)
             {
                 // XML errors show a message box and then the method returns an empty string, the
                 // same result as for a missing key.
                 MeBox(e.Message);
+            }
+            catch (IOException)
+            {
+                // A missing file, like a file without appSettings, gives an empty string.
             }
 
             if (xmlElement != null)
@@ -171,10 +175,11 @@ namespace frmHCT
                         }
                         catch (System.SystemException)
                         {
-
+                            MeBox("无法启动升级程序！");
+                            return;
                         }
-                        // The form closes after a Yes answer even if starting the updater failed.
-                        this.Close();
+                        // The form closes once the updater has started, on the form's own thread.
+                        this.Invoke(new MessageBoxHandler(this.Close));
                     }
                 }
             }
@@ -242,6 +247,7 @@ namespace frmHCT
                     // The whole body is read as text and must be a JSON array of objects that
                     // carry type, title, description, link, pubtime and id.
                     string responseFromServer = new StreamReader(response.GetResponseStream()).ReadToEnd();
+                    response.Close();
                     if (responseFromServer.Length > 0)
                     {
                         //交互协议
@@ -281,10 +287,11 @@ namespace frmHCT
                     }
                 }
             }
-            catch (System.Net.WebException ex)//通讯异常
+            catch (System.Exception ex)//通讯异常或数据格式错误
             {
                 ex.StackTrace.ToString();
-                // Only network errors are caught and traced, and the next tick tries again.
+                // Network errors and answers that are not the expected JSON are traced, and the
+                // next tick tries again.
                 System.Diagnostics.Trace.WriteLine(ex.Message);
             }
         }

@@ -206,10 +206,12 @@ namespace frmHCT {
             try {
                 doc.Load(path);
                 selectedElement = (XmlElement)doc.SelectSingleNode("//appSettings")
-                                    .SelectSingleNode("//add[@key=\"" + appKey + "\"]");
+                                    ?.SelectSingleNode("//add[@key=\"" + appKey + "\"]");
             }
             catch (XmlException ex) {
                 MeBox(ex.Message);
+            }
+            catch (IOException) {
             }
             if (selectedElement != null) {
                 return selectedElement.GetAttribute("value");
@@ -273,8 +275,15 @@ namespace frmHCT {
                                 System.Diagnostics.Process.Start(path + "AutoUpdater.exe");
                             }
                             catch {
+                                MessageBox.Show("无法启动升级程序！");
+                                return;
                             }
-                            this.Close();
+                            // 退出程序，让升级程序替换文件
+                            co.freeDLL();
+                            if (proSignServer != null) {
+                                proSignServer.Kill();
+                            }
+                            Environment.Exit(Environment.ExitCode);
                         }
                     }));
                 }
@@ -605,9 +614,12 @@ namespace frmHCT {
         private void BritetorNotifyAfThread() {
             try {
                 if (notifyurl.Length > 0) {
-                    string result = (new StreamReader(WebRequest.Create(notifyurl)
+                    string result;
+                    using (StreamReader reader = new StreamReader(WebRequest.Create(notifyurl)
                                        .GetResponse()
-                                       .GetResponseStream())).ReadToEnd();
+                                       .GetResponseStream())) {
+                        result = reader.ReadToEnd();
+                    }
 
                     if (result.Length > 0) {
                         this.Invoke(new delegateShowAfDlg(BritetorNotifyAfShow), result);
@@ -616,9 +628,9 @@ namespace frmHCT {
 
 
             }
-            catch (WebException webEx) {
-                webEx.StackTrace.ToString();
-                Trace.WriteLine(webEx.Message);
+            catch (Exception ex) {//通讯异常或数据格式错误
+                ex.StackTrace.ToString();
+                Trace.WriteLine(ex.Message);
             }
         }
 
@@ -666,9 +678,9 @@ namespace frmHCT {
                     }
                 }
             }
-            catch (WebException webEx) {
-                webEx.StackTrace.ToString();
-                Trace.WriteLine(webEx.Message);
+            catch (Exception ex) {//通讯异常或数据格式错误
+                ex.StackTrace.ToString();
+                Trace.WriteLine(ex.Message);
             }
         }
 
@@ -1539,12 +1551,12 @@ namespace frmHCT {
             TextWriter tw = null;
             try {
                 if (!File.Exists(strFile)) {
-                    tw = File.CreateText(strFile);
-                    tw.WriteLine(DateTime.Now.ToString() + "    " + value, Encoding.GetEncoding("gb2312"));
+                    tw = new StreamWriter(strFile, false, Encoding.GetEncoding("gb2312"));
+                    tw.WriteLine(DateTime.Now.ToString() + "    " + value);
                 }
                 else {
-                    tw = File.AppendText(strFile);
-                    tw.WriteLine(DateTime.Now.ToString() + "    " + value, Encoding.GetEncoding("gb2312"));
+                    tw = new StreamWriter(strFile, true, Encoding.GetEncoding("gb2312"));
+                    tw.WriteLine(DateTime.Now.ToString() + "    " + value);
                 }
             }
             catch (Exception) {
@@ -1781,9 +1793,12 @@ namespace frmHCT {
             try {
                 string request_str = m_updateurl;
                 if (request_str.Length > 0) {
-                    string result = (new StreamReader(WebRequest.Create(request_str)
+                    string result;
+                    using (StreamReader reader = new StreamReader(WebRequest.Create(request_str)
                                        .GetResponse()
-                                       .GetResponseStream())).ReadToEnd();
+                                       .GetResponseStream())) {
+                        result = reader.ReadToEnd();
+                    }
                     if (!String.IsNullOrEmpty(result)) {
                         JArray jsonarray = JArray.Parse(result);
                         string strFileName = m_strRighthtml;
@@ -1821,7 +1836,8 @@ namespace frmHCT {
                                     }
                                 }
                                 doc.Save(strFileName, Encoding.UTF8);
-                                InitRightHtml();
+                                // 浏览器控件只能在界面线程中设置
+                                this.Invoke(new MethodInvoker(InitRightHtml));
                             }
                         }
                         catch (XmlException ex) {
@@ -1832,9 +1848,9 @@ namespace frmHCT {
                 }
 
             }
-            catch (WebException webEx) {
-                webEx.StackTrace.ToString();
-                Trace.WriteLine(webEx.Message);
+            catch (Exception ex) {//通讯异常或数据格式错误
+                ex.StackTrace.ToString();
+                Trace.WriteLine(ex.Message);
             }
         }
 

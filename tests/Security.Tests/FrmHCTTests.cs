@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -9,6 +10,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using frmHCT;
+using Microsoft.Win32;
 using Syncfusion.Windows.Forms.Gauge;
 using Xunit;
 
@@ -32,6 +34,9 @@ namespace Security.Tests
             string sysDir = Hct.TempDir();
             File.WriteAllText(Path.Combine(sysDir, "SignCtrl.ocx"), "");
             Environment.SetEnvironmentVariable("HNCA_SYSTEM_DIR", sysDir);
+            string path = Environment.GetEnvironmentVariable("PATH");
+            // zone 2 holds some action values, not all of them
+            Registry.CurrentUser.CreateSubKey(Zone2).SetValue("1001", 0);
             try
             {
                 using (FormMain form = new FormMain())
@@ -42,13 +47,7 @@ namespace Security.Tests
                     Assert.True(timer.Enabled);
                     Assert.Equal(0, gauge.Value);
 
-                    List<float> steps = new List<float>();
-                    for (int i = 0; i < 6; i++)
-                    {
-                        Hct.Call(form, "timer_forcheck_Tick", timer, EventArgs.Empty);
-                        steps.Add(gauge.Value);
-                    }
-                    Assert.Equal(new float[] { 10, 20, 30, 40, 100, 100 }, steps);
+                    Assert.Equal(new float[] { 10, 20, 30, 40, 100, 100 }, Check(form, timer, gauge));
                     Assert.False(timer.Enabled);
 
                     TreeNodeCollection parts = Hct.Get<TreeView>(form, "treeViewCheck").Nodes;
@@ -60,12 +59,42 @@ namespace Security.Tests
                     Assert.Equal(new[] { "海泰驱动：Ukey驱动异常", "龙脉驱动：Ukey驱动异常", "中孚驱动：Ukey驱动异常" }, Texts(parts[2].Nodes));
                     // the trusted-site check repairs what it finds missing
                     Assert.Equal(new[] { "IE ActiveX控件和插件设置:异常", "IE浏览器控件加载项检测：", "IE 可信站点设置:已加载" }, Texts(parts[3].Nodes));
+
+                    // a regsvr32 that takes a moment and succeeds repairs the registration
+                    File.WriteAllText(Path.Combine(sysDir, "regsvr32"), "#!/bin/sh\nsleep 1\n");
+                    Process.Start("chmod", "+x " + Path.Combine(sysDir, "regsvr32")).WaitForExit();
+                    Environment.SetEnvironmentVariable("PATH", sysDir + Path.PathSeparator + path);
+                    Hct.Call(form, "button4_Click", form, EventArgs.Empty);
+                    Check(form, timer, gauge);
+                    Assert.Equal("SignCtrl.ocx() 控件：未注册已修复", parts[1].Nodes[0].Text);
                 }
             }
             finally
             {
                 Environment.SetEnvironmentVariable("HNCA_SYSTEM_DIR", null);
+                Environment.SetEnvironmentVariable("PATH", path);
+                Registry.CurrentUser.DeleteSubKeyTree(Zone2);
                 Directory.Delete(sysDir, true);
+            }
+        }
+
+        [Fact]
+        public void ZoneActionRepairWritesItsTarget()
+        {
+            Registry.CurrentUser.CreateSubKey(Zone2).SetValue("1001", 3);
+            try
+            {
+                Assert.False(Computer.IsRegeditIEaxtive("1001"));
+                Assert.True(Computer.IsRegeditIEaxtive("1001", true));
+                Assert.Equal(0, Registry.CurrentUser.OpenSubKey(Zone2).GetValue("1001"));
+                Assert.True(Computer.IsRegeditIEaxtive("1001"));
+                // a value that is not there is written too
+                Assert.True(Computer.IsRegeditIEaxtive("120B", true));
+                Assert.Equal(3, Registry.CurrentUser.OpenSubKey(Zone2).GetValue("120B"));
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(Zone2);
             }
         }
 
@@ -95,6 +124,19 @@ namespace Security.Tests
         }
 
         [Fact]
+        public void NoticePollGoesOnPastAnAnswerThatIsNoNoticeList()
+        {
+            // a row without the fields of a notice
+            using (LocalServer server = new LocalServer("/notify", "[{\"type\":\"frmHCT\"}]"))
+            using (FormMain form = new FormMain())
+            {
+                Hct.Set(form, "notifyurl", server.Url + "notify");
+                Assert.Null(Hct.OnTimerThread(form, "BritetorNotifyAfThread"));
+                Assert.Null(Hct.Get<Form>(form, "af"));
+            }
+        }
+
+        [Fact]
         public void SavedNoticeSettingSwitchesTheNoticeTimerOnAndOff()
         {
             string dir = Hct.TempDir();
@@ -116,6 +158,11 @@ namespace Security.Tests
                         Hct.Call(form, "StartNotify");
                         Assert.Equal(on, timer.Enabled);
                     }
+                    // without a settings file there are no notices
+                    timer.Enabled = true;
+                    Hct.Set(form, "strConfigAddr", Path.Combine(dir, "none.config"));
+                    Hct.Call(form, "StartNotify");
+                    Assert.False(timer.Enabled);
                     Hct.Get<System.Windows.Forms.Timer>(form, "timer_forUpdateNotice").Stop();
                 }
             }
@@ -140,11 +187,18 @@ namespace Security.Tests
             try
             {
                 using (LocalServer server = new LocalServer("/announcements", rows))
+                using (LocalServer busy = new LocalServer("/announcements", "{\"error\":\"busy\"}"))
                 using (FormMain form = new FormMain())
                 {
-                    Hct.Set(form, "m_updateurl", server.Url + "announcements");
                     Hct.Set(form, "m_strRighthtml", page);
-                    Hct.Call(form, "UpdateRightHtml");
+                    Hct.Set(form, "m_updateurl", server.Url + "announcements");
+                    Assert.Null(Hct.OnTimerThread(form, "UpdateRightHtml"));
+
+                    // an answer that is not a list leaves the page as it is
+                    string written = File.ReadAllText(page);
+                    Hct.Set(form, "m_updateurl", busy.Url + "announcements");
+                    Assert.Null(Hct.OnTimerThread(form, "UpdateRightHtml"));
+                    Assert.Equal(written, File.ReadAllText(page));
                 }
 
                 HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
@@ -226,6 +280,20 @@ namespace Security.Tests
             Assert.False(co.isInIE(cert));
         }
 
+        const string Zone2 = "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Internet Settings\\Zones\\2";
+
+        // Ticks the check timer as it runs: six steps, the gauge's value after each.
+        static float[] Check(FormMain form, System.Windows.Forms.Timer timer, LinearGauge gauge)
+        {
+            List<float> steps = new List<float>();
+            for (int i = 0; i < 6; i++)
+            {
+                Hct.Call(form, "timer_forcheck_Tick", timer, EventArgs.Empty);
+                steps.Add(gauge.Value);
+            }
+            return steps.ToArray();
+        }
+
         static string[] Texts(TreeNodeCollection nodes)
         {
             List<string> texts = new List<string>();
@@ -275,6 +343,31 @@ namespace Security.Tests
                 ExceptionDispatchInfo.Capture(e.InnerException).Throw();
                 throw;
             }
+        }
+
+        // Runs a method on a thread of its own, as FormMain's timers do, while this thread pumps the
+        // shown form's messages; gives back what escaped the thread.
+        public static Exception OnTimerThread(Form form, string method)
+        {
+            IntPtr shown = form.Handle;
+            Exception escaped = null;
+            Thread thread = new Thread(() =>
+            {
+                try
+                {
+                    Call(form, method);
+                }
+                catch (Exception e)
+                {
+                    escaped = e;
+                }
+            });
+            thread.Start();
+            while (!thread.Join(10))
+            {
+                Application.DoEvents();
+            }
+            return escaped;
         }
 
         public static string TempDir()
