@@ -1,5 +1,5 @@
 // Replacement for the SuperWebSocket / SuperSocket.SocketBase libraries: only the members the signing service
-// (001_WebSockert MainWindow) calls, built on the NuGet package deniszykov.WebSocketListener (vtortola.WebSockets).
+// (WebSockert MainWindow) calls, built on the NuGet package deniszykov.WebSocketListener (vtortola.WebSockets).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
