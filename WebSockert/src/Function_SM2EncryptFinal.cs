@@ -14,9 +14,9 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2EncryptFinal();
+            long nRes = MainWindow.axHncaCtrl.SM2EncryptFinal();
             // Only a status of exactly zero is success.
-            if (num == 0L)
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -26,7 +26,7 @@ namespace WebSockert
             }
             // The status goes back as decimal text: 0 becomes "0" with success, and 7 becomes "7"
             // with failure.
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -15,8 +15,8 @@ namespace WebSockert
         public override void Function(ref string strRes)
         {
             // Only a status of exactly zero counts as success.
-            long num = MainWindow.axHncaCtrl.SM2EncryptInit();
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.SM2EncryptInit();
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -24,7 +24,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

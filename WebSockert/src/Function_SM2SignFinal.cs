@@ -14,8 +14,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2SignFinal();
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.SM2SignFinal();
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -24,7 +24,7 @@ namespace WebSockert
                 SetFunctionRes(false);
             }
             // The status is returned as text whether or not it is zero.
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

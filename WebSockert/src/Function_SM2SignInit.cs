@@ -16,8 +16,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2SignInit(m_param1);
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.SM2SignInit(m_param1);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -27,7 +27,7 @@ namespace WebSockert
             }
             // Status zero gives success and "0"; any other value gives failure and that number as
             // text.
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

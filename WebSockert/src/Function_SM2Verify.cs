@@ -20,8 +20,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2Verify(m_param1, m_param2, m_param3);
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.SM2Verify(m_param1, m_param2, m_param3);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -29,7 +29,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -16,8 +16,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2VerifyAttachSign(m_param1);
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.SM2VerifyAttachSign(m_param1);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -27,7 +27,7 @@ namespace WebSockert
             }
             // The status is converted to text after the flag is set, so callers get the raw number
             // either way.
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

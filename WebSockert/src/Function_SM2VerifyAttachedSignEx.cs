@@ -16,8 +16,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2VerifyAttachedSignEx(m_param1);
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.SM2VerifyAttachedSignEx(m_param1);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -27,7 +27,7 @@ namespace WebSockert
             }
             // For example, a status of 0 returns "0" with success, and a status of -1 returns "-1"
             // with failure.
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

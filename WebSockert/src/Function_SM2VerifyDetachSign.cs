@@ -18,8 +18,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2VerifyDetachSign(m_param1, m_param2);
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.SM2VerifyDetachSign(m_param1, m_param2);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -27,7 +27,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -21,10 +21,10 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2VerifyDetachedSignEx(m_param1, m_param2, m_param3);
+            long nRes = MainWindow.axHncaCtrl.SM2VerifyDetachedSignEx(m_param1, m_param2, m_param3);
             // Zero is the only success value; every other status, negative or positive, sets
             // failure.
-            if (num == 0L)
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -32,7 +32,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

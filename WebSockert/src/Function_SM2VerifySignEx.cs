@@ -23,10 +23,10 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.SM2VerifySignEx(m_param1, m_param2, m_param3, m_param4);
+            long nRes = MainWindow.axHncaCtrl.SM2VerifySignEx(m_param1, m_param2, m_param3, m_param4);
             // Success comes only when the status is exactly zero; a status of 3 gives failure and
             // "3".
-            if (num == 0L)
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -34,7 +34,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

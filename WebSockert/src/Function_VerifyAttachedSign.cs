@@ -16,8 +16,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.VerifyAttachedSign(m_param1);
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.VerifyAttachedSign(m_param1);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -27,7 +27,7 @@ namespace WebSockert
             }
             // The number is returned as text regardless of outcome, so "0" always pairs with
             // success.
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -16,8 +16,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.VerifyAttachedSignEx(m_param1);
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.VerifyAttachedSignEx(m_param1);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -25,7 +25,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -18,10 +18,10 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.VerifyDetachedSign(m_param1, m_param2);
+            long nRes = MainWindow.axHncaCtrl.VerifyDetachedSign(m_param1, m_param2);
             // Zero sets success and any other status sets failure; either way the number goes back
             // as text.
-            if (num == 0L)
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -29,7 +29,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

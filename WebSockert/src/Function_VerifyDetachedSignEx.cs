@@ -21,9 +21,9 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.VerifyDetachedSignEx(m_param1, m_param2, m_param3);
+            long nRes = MainWindow.axHncaCtrl.VerifyDetachedSignEx(m_param1, m_param2, m_param3);
             // Only a zero status counts as success; 0 yields "0" and true.
-            if (num == 0L)
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -31,7 +31,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

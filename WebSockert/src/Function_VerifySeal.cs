@@ -18,8 +18,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.VerifySeal(m_param1, m_param2);
-            if (num == 0L)
+            long nRes = MainWindow.axHncaCtrl.VerifySeal(m_param1, m_param2);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -29,7 +29,7 @@ namespace WebSockert
             }
             // The status goes back unchanged in text form, so a caller sees the control's own
             // code.
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -18,9 +18,8 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            // The call returns int here, which is widened to long for the zero test.
-            int num = MainWindow.axHncaCtrl.VerifySealForSM2(m_param1, m_param2);
-            if (num == 0L)
+            int nRes = MainWindow.axHncaCtrl.VerifySealForSM2(m_param1, m_param2);
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -28,7 +27,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -20,9 +20,9 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.VerifySign(m_param1, m_param2, m_param3);
+            long nRes = MainWindow.axHncaCtrl.VerifySign(m_param1, m_param2, m_param3);
             // Zero means success: 0 returns "0" with true, while 2 returns "2" with false.
-            if (num == 0L)
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -30,7 +30,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -23,10 +23,10 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.VerifySignEx(m_param1, m_param2, m_param3, m_param4);
+            long nRes = MainWindow.axHncaCtrl.VerifySignEx(m_param1, m_param2, m_param3, m_param4);
             // Only a status of zero sets success; any other number sets failure and is still
             // returned.
-            if (num == 0L)
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -34,7 +34,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

@@ -18,10 +18,10 @@ namespace WebSockert
 
         public override void Function(ref string strRes)
         {
-            long num = MainWindow.axHncaCtrl.VerifySignedEnvelopEx(m_param1, m_param2);
+            long nRes = MainWindow.axHncaCtrl.VerifySignedEnvelopEx(m_param1, m_param2);
             // Zero alone is success, and the number is returned either way, with 0 returned as
             // "0".
-            if (num == 0L)
+            if (nRes == 0)
             {
                 SetFunctionRes(true);
             }
@@ -29,7 +29,7 @@ namespace WebSockert
             {
                 SetFunctionRes(false);
             }
-            strRes = num.ToString();
+            strRes = nRes.ToString();
         }
 
         public override void SetParam(string strMsg)

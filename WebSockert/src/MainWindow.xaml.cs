@@ -238,18 +238,18 @@ namespace WebSockert
 
         private void ListeningUSBIO()
         {
-            int num = 0;
+            int res = 0;
             while (true)
             {
-                num = CTI_WaitForDevEvent();
-                if (num != 0)
+                res = CTI_WaitForDevEvent();
+                if (res != 0)
                 {
                     var list = WebSocketServerusbIO.GetAllSessions();
                     if (list.Count() > 0)
                     {
                         foreach (var item in list)
                         {
-                            item.Send(num.ToString());
+                            item.Send(res.ToString());
                         }
                     }
                     var listssl = WebSocketServerusbIOssl.GetAllSessions();
@@ -257,7 +257,7 @@ namespace WebSockert
                     {
                         foreach (var item in listssl)
                         {
-                            item.Send(num.ToString());
+                            item.Send(res.ToString());
                         }
                     }
 
