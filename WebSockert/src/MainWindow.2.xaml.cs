@@ -669,7 +669,7 @@ namespace WebSockert
                 if (res != 0)
                 {
                     //get usb device type
-                    int dbcc_devicetype = (int)System.Runtime.InteropServices.Marshal.ReadInt32(lParam, 4);
+                    int dbcc_devicetype = System.Runtime.InteropServices.Marshal.ReadInt32(lParam, 4);
                     if (dbcc_devicetype == DBT_DEVTYP_DEVICEINTERFACE)
                     {
                         //transform structures that stuffed into the message

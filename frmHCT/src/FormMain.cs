@@ -1250,9 +1250,7 @@ namespace frmHCT {
                     tnComlist.ForeColor = Color.Black;
                     tnComlist.NodeFont = new Font("微软雅黑", 12);
                     tnComlist.ImageIndex = 3;
-                    foreach (XmlElement node in nodes) {
-                        //限制赋值的结点类型
-                        XmlElement elemnt = (XmlElement)node;
+                    foreach (XmlElement elemnt in nodes) {
                         //获取节点属性
                         string ComName = elemnt.GetAttribute("ComName");
                         string classid = elemnt.GetAttribute("classid");
@@ -1292,9 +1290,7 @@ namespace frmHCT {
                 doc.Load(path);
                 XmlNodeList nodes = doc.SelectNodes("/configuration/IEList/addrs");
                 if (nodes != null && nodes.Count > 0) {
-                    foreach (XmlElement node in nodes) {
-                        //限制赋值的结点类型
-                        XmlElement elemnt = (XmlElement)node;
+                    foreach (XmlElement elemnt in nodes) {
                         //获取节点属性
 
                         string addrname = elemnt.GetAttribute("addrName");
@@ -1371,9 +1367,7 @@ namespace frmHCT {
                     tnComlist.Tag = 0;
                     tnComlist.ImageIndex = 1;
                     tnComlist.SelectedImageIndex = 1;
-                    foreach (XmlElement node in nodes) {
-                        //限制赋值的结点类型
-                        XmlElement elemnt = (XmlElement)node;
+                    foreach (XmlElement elemnt in nodes) {
                         //获取节点属性
                         string ComName = elemnt.GetAttribute("ComName");
                         string classid = elemnt.GetAttribute("classid");
@@ -1617,13 +1611,13 @@ namespace frmHCT {
 
             if (e.Node.NodeFont.Size == 9) {
                 e.Graphics.DrawString(
-                    (string)e.Node.Text,
+                    e.Node.Text,
                     e.Node.NodeFont, new SolidBrush(foreColor),
                     e.Bounds.X, e.Bounds.Y + 12);
             }
             else {
                 e.Graphics.DrawString(
-                (string)e.Node.Text,
+                e.Node.Text,
                 e.Node.NodeFont, new SolidBrush(foreColor),
                 e.Bounds.X, e.Bounds.Y + 9);
             }
