@@ -675,7 +675,7 @@ namespace WebSockert
                         //transform structures that stuffed into the message
                         DEV_BROADCAST_DEVICEINTERFACE usbDevInfo = (DEV_BROADCAST_DEVICEINTERFACE)System.Runtime.InteropServices.Marshal.PtrToStructure(lParam, typeof(DEV_BROADCAST_DEVICEINTERFACE));
 
-                        if (usbDevInfo.dbcc_devicetype == 0x05) // usb interface class
+                        if (usbDevInfo.dbcc_devicetype == DBT_DEVTYP_DEVICEINTERFACE)
                         {
                             string vidPattern = @"VID_055C&PID_E618";
                             string vidPattern2 = @"VID_5448&PID_0003";
