@@ -46,7 +46,7 @@ namespace WebSockert
         }
 
         [DllImport("user32.dll", SetLastError = true)]
-        private static extern nint RegisterDeviceNotification(nint hRecipient, nint NotificationFilter, uint Flags);
+        private static extern IntPtr RegisterDeviceNotification(IntPtr hRecipient, IntPtr NotificationFilter, uint Flags);
 
         public string PubCert
         {
@@ -646,7 +646,7 @@ namespace WebSockert
             }
         }
 
-        private nint WndProc(nint hwnd, int msg, IntPtr wParam, nint lParam, ref bool handled)
+        private IntPtr WndProc(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled)
         {
             //process windows message
             if (msg == WM_DEVICECHANGE)
