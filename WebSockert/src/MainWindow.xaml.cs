@@ -115,7 +115,7 @@ namespace WebSockert
 
         public void HandleInitialized(object o, EventArgs e)
         {
-            HwndSource hsource = HwndSource.FromHwnd(new WindowInteropHelper(this as Window).Handle);
+            HwndSource hsource = HwndSource.FromHwnd(new WindowInteropHelper(this).Handle);
             hsource.AddHook(new HwndSourceHook(WpfHandleWinowMsg));
         }
 
