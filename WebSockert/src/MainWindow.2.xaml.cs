@@ -1129,9 +1129,9 @@ namespace WebSockert
                             JArray jaSignMsgslist = (JArray)jtSignMsgsList;
                             foreach (JObject jobSignMsgsList in jaSignMsgslist)
                             {
-                                string temsignUniqueId = (jobSignMsgsList["signUniqueId"]).ToString(); ;
-                                string temfileUniqueId = (jobSignMsgsList["fileUniqueId"]).ToString(); ;
-                                string temhashData = (jobSignMsgsList["hashData"]).ToString(); ;
+                                string temsignUniqueId = (jobSignMsgsList["signUniqueId"]).ToString();
+                                string temfileUniqueId = (jobSignMsgsList["fileUniqueId"]).ToString();
+                                string temhashData = (jobSignMsgsList["hashData"]).ToString();
 
                                 StringBuilder sLogbld = new StringBuilder(100);
                                 ret = GX_Signbyhash(strstrDevDLLname, strstrDevname, strstrDevAppname, strstrDevConname, strstrpin, temhashData, sLogbld);
