@@ -45,8 +45,7 @@ namespace WebSockert
             // 保存返回值指针
             EumFunction newEumFunction = null;
             // 取出功能调用类型
-            long FUNTYPE = 0;
-            switch(FUNTYPE = long.Parse(GetParamstrByKey("FunctionType", strMsg)))  
+            switch(long.Parse(GetParamstrByKey("FunctionType", strMsg)))
             {
                 case 1:
                 {
